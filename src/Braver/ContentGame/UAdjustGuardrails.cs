@@ -1,0 +1,10 @@
+using Wellano;
+using UnityEngine;
+
+namespace Braver.ContentGame {
+  public class UAdjustGuardrails : UnitUseCase<ContentGame> {
+    public void Adjust() {
+      var behaviour = domain.Behaviour;
+    }
+  }
+}

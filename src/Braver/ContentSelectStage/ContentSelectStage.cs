@@ -1,0 +1,63 @@
+using System.Collections;
+using Wellano;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Braver.ContentSelectStage {
+  public class ContentSelectStage : ContentDomain<ContentSelectStageBehaviour> {
+    public ContentSelectStage(ISemiSingletonBehaviour behaviour) : base(behaviour) { }
+  }
+
+  public class ContentSelectStageBehaviour
+    : ContentBehaviour<ContentSelectStageBehaviour, ContentSelectStage> {
+    [Header("As it is")]
+    public Camera cameraGame;
+    public Transform transformBackground;
+    public Transform transformGuardrailTop;
+    public Transform transformGuardrailBottom;
+
+    protected override ContentSelectStage GenerateDomain() {
+      return new ContentSelectStage(this);
+    }
+
+    protected override void AwakeContent() {
+      domain.RequestNextState(() => new ContentSelectStageStateBoot());
+    }
+
+    protected override IEnumerator WarmUpContent() {
+      yield break;
+    }
+
+    protected override void StartContent() {
+      domain.RequestNextState(() => new ContentSelectStageStateRun());
+    }
+
+    protected override void ReadyContent() { }
+
+    protected override void OnDestroyContent() { }
+  }
+
+  public class ContentSelectStageStateBoot : UnitState<ContentSelectStage> {
+    public override void Enter() {
+      SceneManager.SetActiveScene(domain.Behaviour.gameObject.scene);
+    }
+
+    public override void Exit() {
+      var go_content_select_stage = domain.Behaviour;
+
+      // カメラ位置調整
+      CameraFit.FitOrthographicCameraToDevice(go_content_select_stage.cameraGame, 6.3f);
+      var offset_y = (go_content_select_stage.cameraGame.orthographicSize - 5.6f) / 2;
+      TransformPosition.AddPositionY(go_content_select_stage.transformGuardrailTop
+        , offset_y);
+      TransformPosition.AddPositionY(go_content_select_stage.transformGuardrailBottom
+        , -offset_y);
+    }
+  }
+
+  public class ContentSelectStageStateRun : UnitState<ContentSelectStage> {
+    public override void Enter() { }
+
+    public override void Exit() { }
+  }
+}

@@ -1,0 +1,11 @@
+using Wellano;
+
+namespace Braver.ScreenSelectStage {
+	public class ScreenSelectStage: ScreenDomain<ScreenSelectStageBehaviour> {
+		//====================================================================================================
+		// コンストラクタ: ScreenSelectStage
+		//====================================================================================================
+		public ScreenSelectStage( ISemiSingletonBehaviour behaviour ): base( behaviour ) {
+		}
+	}
+}

@@ -1,0 +1,17 @@
+namespace Wellano
+{
+	public class UAdjustCanvas : UnitUseCase<IScreenDomain>
+	{
+		public void Adjust()
+		{
+			var uManageScreen = Core.Get<Orchestra>().Get<UManageScreen>();
+			domain.CanvasRoot.worldCamera = uManageScreen.GetScreenCamera();
+			domain.UnsubscribeScreenEvents += uManageScreen.SubscribeAdjustScreenEvent((o, args) => OnOrientationChanged(o, args), 100).Dispose;
+		}
+
+		private void OnOrientationChanged(object sender, AdjustScreenEventArgs args)
+		{
+			domain.CanvasScalerRoot.referenceResolution = args.referenceResolution;
+		}
+	}
+}

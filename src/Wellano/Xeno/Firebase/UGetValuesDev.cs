@@ -1,0 +1,12 @@
+namespace Wellano.Xeno.Firebase {
+
+    public class UGetValuesDev : UGetValues {
+        public override long GetLongValue(string key) {
+            return (long)domain.defaultDict[key];
+        }
+
+        public override string GetStringValue(string key) {
+            return domain.defaultDict[key].ToString();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Wellano.Xeno.Flashlight {
+    public class UGetState : UnitUseCase<Flashlight> {
+        public bool GetState() {
+            return false;
+        }
+    }
+}
