@@ -32,6 +32,16 @@ namespace Braver
         public static readonly string PP_KEY_TOTAL_SCORE = Hash.ComputeMD5("total_score");
 
         /// <summary>
+        /// playerpre的に 最後に起動した日
+        /// </summary>
+        public static readonly string PP_KEY_LAST_LOGIN_DATE = Hash.ComputeMD5("last_login_date");
+
+        /// <summary>
+        /// playerpre的に 起動した日数
+        /// </summary>
+        public static readonly string PP_KEY_TOTAL_LOGIN_DAYS = Hash.ComputeMD5("total_login_days");
+
+        /// <summary>
         /// バレットがブロックをこわせる回数
         /// </summary>
         public static float NUM_OF_TIMES_BULLET_BREAKS = 3f;

@@ -31,12 +31,27 @@ namespace Wellano
   }
 
 
+  public interface IPartBehaviour : IBehaviour
+  {
+  }
+
+
   /// <summary>
   /// Combines the semi-singleton, unit and behaviour contracts, and adds only Ready.
   /// </summary>
   public interface IPieceBehaviour : ISemiSingletonBehaviour, IUnitBehaviour, IBehaviour
   {
     void Ready();
+  }
+
+
+  public interface IPieceDomain : ISemiSingletonDomain
+  {
+  }
+
+
+  public interface IScreenBehaviour : IPieceBehaviour
+  {
   }
 
 
@@ -59,6 +74,11 @@ namespace Wellano
     ScreenExteriorLayout ExteriorLayout { get; set; }
 
     IScreenBehaviour IScreenBehaviour { get; }
+  }
+
+
+  public interface ISemiSingletonBehaviour : IUnitBehaviour
+  {
   }
 
 

@@ -5,6 +5,9 @@ namespace Wellano.Xeno.Permission {
         public static PermissionDriver permissionDriver;
 
         private static void CheckDriver() {
+            if (permissionDriver == null) {
+                permissionDriver = new EditorPermissionDriver();
+            }
         }
 
         public static void Open() {
