@@ -40,6 +40,7 @@ namespace UnityEngine
         /// <summary>Clears all engine state and starts again with one empty scene and the saved prefs of the folder.</summary>
         public static void Reset(string dataPath, int screenWidth = 1080, int screenHeight = 1920, SystemLanguage language = SystemLanguage.English, RuntimePlatform platform = RuntimePlatform.LinuxPlayer)
         {
+            foreach (var scene in scenes.ToArray()) UnloadScene(scene);
             scenes.Clear();
             behaviours.Clear();
             touches.Clear();
@@ -97,22 +98,16 @@ namespace UnityEngine
             return condition();
         }
 
-        /// <summary>One frame: physics, Start, Update, tweens, coroutines, LateUpdate, end of frame, destroys.</summary>
+        /// <summary>One frame: physics, Start, Update, tweens, coroutines, Start, LateUpdate, end of frame, destroys.</summary>
         public static void Frame()
         {
             Time.Advance(FrameTime);
             Physics2D.Step(Time.deltaTime);
-            foreach (var b in behaviours.ToArray())
-            {
-                if (b.awoken && !b.started && b.isActiveAndEnabled)
-                {
-                    b.started = true;
-                    if (Invoke(b, "Start") is IEnumerator routine) StartCoroutine(b, routine);
-                }
-            }
+            StartPending();
             ForEachStarted("Update");
             DG.Tweening.DOTween.Tick(Time.deltaTime);
             foreach (var c in coroutines.ToArray()) Resume(c, false);
+            StartPending();
             ForEachStarted("LateUpdate");
             foreach (var b in behaviours.Where(b => b.awoken && b.isActiveAndEnabled && b.GetComponent<Camera>() != null).ToArray())
             {
@@ -126,6 +121,19 @@ namespace UnityEngine
                 foreach (var o in batch) DestroyNow(o);
             }
             coroutines.RemoveAll(c => c.done);
+        }
+
+        /// <summary>Start for the behaviours awoken since the last call, so that they get it before their first Update or LateUpdate.</summary>
+        private static void StartPending()
+        {
+            foreach (var b in behaviours.ToArray())
+            {
+                if (b.awoken && !b.started && b.isActiveAndEnabled)
+                {
+                    b.started = true;
+                    if (Invoke(b, "Start") is IEnumerator routine) StartCoroutine(b, routine);
+                }
+            }
         }
 
         private static void ForEachStarted(string method)

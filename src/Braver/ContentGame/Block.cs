@@ -96,6 +96,7 @@ namespace Braver.ContentGame {
 
       domain.Get<UReduceBlocks>()
              .Reduce(gameObject);
+      Destroy(gameObject);
     }
 
     private void FireColumn() {
@@ -113,6 +114,7 @@ namespace Braver.ContentGame {
         }
 
         domain.Get<UReduceBlocks>().Reduce(block);
+        Destroy(block);
       }
     }
 
@@ -131,6 +133,7 @@ namespace Braver.ContentGame {
         }
 
         domain.Get<UReduceBlocks>().Reduce(block);
+        Destroy(block);
       }
     }
   }
@@ -146,6 +149,7 @@ namespace Braver.ContentGame {
 
       domain.Get<UReduceBlocks>()
              .Reduce(gameObject);
+      Destroy(gameObject);
     }
 
     private void Explode() {
@@ -169,6 +173,7 @@ namespace Braver.ContentGame {
 
         domain.Get<UReduceBlocks>()
               .Reduce(target);
+        Destroy(target);
       }
     }
   }
