@@ -41,7 +41,7 @@ namespace Wellano
 
                 gameObject.SetActive(false);
 
-                objectList.Add(gameObject);
+                availableObjectList.Add(gameObject);
             }
         }
 
@@ -126,7 +126,7 @@ namespace Wellano
 
         public int ActiveObjectCount()
         {
-            return objectList.Count - availableObjectList.Count;
+            return objectList.Count;
         }
 
         public int AvailableObjectCount()
