@@ -279,9 +279,10 @@ namespace Braver.Host
             {
                 NormalBlock(sprites, effect, -2.1f + 0.7f * (i % 7), 3.5f - 0.5f * (i / 7), 1 + i % 3);
             }
-            if (stageNo % 3 == 0) Block<RocketBlock>("RocketColumn", 2.1f, 4f).category = RocketCategory.Column;
-            if (stageNo % 4 == 0) Block<RocketBlock>("RocketRow", -2.1f, 4f).category = RocketCategory.Row;
-            if (stageNo % 5 == 0) Block<BombBlock>("Bomb", 0, 4f).radius = 1.2f;
+            // One special block right above the player, where the first shot goes.
+            if (stageNo % 5 == 0) Block<BombBlock>("Bomb", 0, 2f).radius = 1.2f;
+            else if (stageNo % 4 == 0) Block<RocketBlock>("RocketRow", 0, 2f).category = RocketCategory.Row;
+            else if (stageNo % 3 == 0) Block<RocketBlock>("RocketColumn", 0, 2f).category = RocketCategory.Column;
             if (stageNo % 2 == 0)
             {
                 var item = Node("PierceBulletItem", null, 1.4f, 0.5f);
