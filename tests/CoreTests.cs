@@ -194,7 +194,7 @@ namespace Braver.Tests
         }
 
         [Fact]
-        public void WebLoadersGetATextureAndPostJsonToALocalServer()
+        public async Task WebLoadersGetATextureAndPostJsonToALocalServer()
         {
             StartCore();
             var png = new Texture2D(4, 3).EncodeToPNG();
@@ -244,7 +244,7 @@ namespace Braver.Tests
             Assert.True(RunUntilReal(() => json.GetResource() != null));
             Assert.Equal("braver", json.GetResource().name);
             Assert.Equal(2, json.GetResource().count);
-            Assert.True(server.Wait(5000));
+            await server.WaitAsync(TimeSpan.FromSeconds(5));
         }
 
         private static IEnumerator Then(IEnumerator first, Action then)
