@@ -179,8 +179,6 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetSceneByPath(string scenePath) => new Scene(Engine.FindScene(scenePath));
 
-        public static Scene GetActiveScene() => new Scene(Engine.activeScene);
-
         public static bool SetActiveScene(Scene scene)
         {
             if (scene.data == null) return false;
@@ -241,7 +239,6 @@ namespace UnityEngine.Networking
         public DownloadHandler downloadHandler { get; set; }
         public bool isNetworkError { get; private set; }
         public bool isHttpError { get; private set; }
-        public long responseCode { get; private set; }
 
         public UnityWebRequest(string url, string method)
         {
@@ -265,8 +262,7 @@ namespace UnityEngine.Networking
             try
             {
                 using var response = await client.SendAsync(request).ConfigureAwait(false);
-                responseCode = (long)response.StatusCode;
-                isHttpError = responseCode >= 400;
+                isHttpError = (int)response.StatusCode >= 400;
                 var bytes = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
                 if (!isHttpError) downloadHandler?.Receive(bytes);
             }
