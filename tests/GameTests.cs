@@ -154,9 +154,9 @@ namespace Braver.Tests
             Start(maxStageNo: 5);
             Run("click ButtonStart", "wait 3");
             look = Look();
-            Assert.Contains("game: Result", look);
-            Assert.Contains("blocks: 0", look);
-            Assert.Contains("player: at", look);
+            Assert.DoesNotContain("rocket", look);
+            Assert.DoesNotContain("(0.0,3.5)", look);
+            Assert.Contains("hp3(-0.7,3.5)", look);
         }
 
         [Fact]
@@ -195,6 +195,7 @@ namespace Braver.Tests
         {
             PlayerPrefs.SetInt(BraverDef.PP_KEY_HEADER_STAGE_SCORE + 0, 2);
             Start(maxStageNo: 1);
+            var total = Engine.AllObjects().First(g => g.name == "TextTotalScore").GetComponent<TMPro.TextMeshProUGUI>();
             Run("click ButtonLevel", "wait 1");
             var look = Look();
             Assert.Contains("composition: SelectStage", look);
@@ -202,6 +203,9 @@ namespace Braver.Tests
             Assert.Contains("button ButtonDecide stage 002, stars 0\n", look.Replace("\r", ""));
             Assert.Contains("button ButtonDecide (disabled) stage 003, stars 0, locked", look);
             Assert.Equal(20, look.Split('\n').Count(l => l.Contains("button ButtonDecide")));
+
+            Core.GetAO<ScoreManagement>().SaveScore(19, 10);
+            Assert.Equal("000/060", total.text);
 
             Assert.Contains("ButtonDecide is disabled", Run("click ButtonDecide 3"));
             Run("click ButtonBack", "wait 1");

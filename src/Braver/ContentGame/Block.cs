@@ -77,7 +77,7 @@ namespace Braver.ContentGame {
   }
 
   public class RocketBlock : Block {
-    private static readonly float range = 20f;
+    private static readonly float range = 0.3f;
 
     public RocketCategory category;
 

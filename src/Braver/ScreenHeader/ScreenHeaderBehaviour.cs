@@ -67,7 +67,7 @@ namespace Braver.ScreenHeader {
 		// オーバーライド関数: ReadyScreen
 		//====================================================================================================
 		protected override void ReadyScreen() {
-			domain.unsubscribeObserve = Core.Get<IContentGame>().SubscribeUnitState( ( IUnitState state ) => {
+			domain.unsubscribeObserve += Core.Get<IContentGame>().SubscribeUnitState( ( IUnitState state ) => {
 				domain.Get<UObserveContentGameState>().OnChangedState( state );
 			} )
 			.Dispose;

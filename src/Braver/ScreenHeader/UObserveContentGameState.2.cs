@@ -26,13 +26,13 @@ namespace Braver.ScreenHeader {
       var scoreManagement = Core.GetAO<ScoreManagement>();
       var score           = scoreManagement.CalcScore(time);
 
-      if (score < currentScore) {
+      while (score < currentScore) {
         behaviour.goStars[currentScore - 1]
                  .transform
                  .DOScale(0, 0.3f)
                  .SetEase(Ease.OutSine);
 
-        currentScore = score;
+        --currentScore;
       }
     }
   }
