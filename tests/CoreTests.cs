@@ -12,11 +12,19 @@ using Xunit;
 
 namespace Braver.Tests
 {
-    public class Probe : SemiSingletonDomain<ProbeBehaviour>
+    public interface IProbe : ISemiSingletonPass { }
+
+    public class Probe : SemiSingletonDomain<ProbeBehaviour>, IProbe
     {
         public readonly List<string> log = new List<string>();
 
         public Probe(ISemiSingletonBehaviour behaviour) : base(behaviour) { }
+    }
+
+    /// <summary>A second domain listing the same key as Probe.</summary>
+    public class OtherProbe : SemiSingletonDomain<ProbeBehaviour>, IProbe
+    {
+        public OtherProbe(ISemiSingletonBehaviour behaviour) : base(behaviour) { }
     }
 
     public class ProbeBehaviour : SemiSingletonBehaviour<ProbeBehaviour, Probe>
@@ -65,6 +73,9 @@ namespace Braver.Tests
             var behaviour = new GameObject("Probe").AddComponent<ProbeBehaviour>();
             Assert.Equal(BehaviourState.Awake, behaviour.CurrentBehaviourState);
             Assert.Same(behaviour.Domain, Core.Get<Probe>());
+            new OtherProbe(behaviour);
+            SingletonBehaviour<CoreBehaviour>.I.RemoveDomain<OtherProbe>();
+            Assert.Same(behaviour.Domain, Core.Get<IProbe>());
 
             Engine.Run(0.1f);
             Assert.Equal(BehaviourState.WarmUp, behaviour.CurrentBehaviourState);
@@ -207,12 +218,12 @@ namespace Braver.Tests
             listener.Start();
             var server = Task.Run(async () =>
             {
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < 4; i++)
                 {
                     var context = await listener.GetContextAsync();
                     byte[] body;
                     if (context.Request.Url.AbsolutePath == "/image.png") body = png;
-                    else if (context.Request.HttpMethod == "POST" && context.Request.ContentType == "application/json")
+                    else if (context.Request.Url.AbsolutePath == "/echo" && context.Request.HttpMethod == "POST" && context.Request.ContentType == "application/json")
                     {
                         var request = await new StreamReader(context.Request.InputStream).ReadToEndAsync();
                         body = System.Text.Encoding.UTF8.GetBytes(request.Replace("\"count\":1", "\"count\":2"));
@@ -244,6 +255,12 @@ namespace Braver.Tests
             Assert.True(RunUntilReal(() => json.GetResource() != null));
             Assert.Equal("braver", json.GetResource().name);
             Assert.Equal(2, json.GetResource().count);
+
+            var refused = new NetworkPostJsonLoader<Payload>("{}");
+            var refusedDone = false;
+            Core.StartCoroutine(() => Then(refused.Load($"http://127.0.0.1:{port}/none"), () => refusedDone = true));
+            Assert.True(RunUntilReal(() => refusedDone));
+            Assert.Null(refused.GetResource());
             await server.WaitAsync(TimeSpan.FromSeconds(5));
         }
 
@@ -272,6 +289,9 @@ namespace Braver.Tests
             Engine.Frame();
             Assert.Equal(1920, fromCamera.capturedTexture.height);
             Assert.Null(camera.GetComponent<ScreenshotTarget>());
+            var partial = screenshot.Get<UCaptureWithCamera>().CapturePartialScreen(camera, new Rect(0, 0, 200, 100));
+            Assert.True(Engine.RunUntil(() => partial.capturedTexture != null, 1f));
+            Assert.Equal(100, partial.capturedTexture.height);
 
             foreach (var (type, name, magic) in new[] { (ImageType.PNG, "shot.png", (byte)0x89), (ImageType.JPG, "shot.jpg", (byte)0xFF) })
             {
@@ -281,6 +301,13 @@ namespace Braver.Tests
                 Assert.Equal(Path.Combine(dataPath, name), TextureWriter.FilePath.Replace('/', Path.DirectorySeparatorChar));
                 Assert.Equal(magic, File.ReadAllBytes(Path.Combine(dataPath, "Gallery", name))[0]);
             }
+
+            // Off Android there is no gallery plug-in: the file alone is written.
+            typeof(TextureWriter).GetField("obj", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            Core.StartCoroutine(() => TextureWriter.Save(partial.capturedTexture, "desktop", ImageType.PNG));
+            Assert.Empty(Engine.Errors);
+            Assert.Equal(SaveState.NOTSAVED, TextureWriter.CurrentSaveState);
+            Assert.True(File.Exists(Path.Combine(dataPath, "desktop.png")));
         }
     }
 }

@@ -118,6 +118,14 @@ namespace Braver.Tests
             Assert.Equal(-960, top.ViewAreaAdjustHeight.offsetMin.y, 3);
             Assert.Equal(460, top.ViewAreaAdjustWidth.offsetMax.x, 3);
             Assert.Equal(-460, top.ViewAreaAdjustWidth.offsetMin.x, 3);
+
+            Engine.Reset(dataPath, 2340, 1080);
+            Assets.Register();
+            orchestraPrefab = Resources.Load<CoreSettings>(CoreDef.PATH_RESOURCES_WELLANO_SETTINGS).prefabStartups[0];
+            ((RectTransform)orchestraPrefab.transform.Find("SystemCanvas")).sizeDelta = new Vector2(2340, 1080);
+            new GameObject("Core").AddComponent<CoreBehaviour>();
+            Assert.True(Engine.RunUntil(MainReady, 10f));
+            Assert.Equal(ResolutionCategory.AllScreenDisplay_Android, Core.Get<Orchestra>().Get<UManageScreen>().GetResolutionCategory());
         }
 
         [Fact]
@@ -126,12 +134,13 @@ namespace Braver.Tests
             StartCore(Startup<RemoteConfigBehaviour>());
             var config = Core.Get<RemoteConfig>();
             var construct = config.Get<UConstruct>();
-            construct.AddDefault("interval", 3L).AddDefault("title", "Braver").CompleteSetDefaults();
+            construct.AddDefault("interval", 3L).AddDefault("count", 5).AddDefault("title", "Braver").CompleteSetDefaults();
             var fetch = construct.RequestFetchAsync();
             Assert.True(fetch.keepWaiting);
             Engine.Run(0.2f);
             Assert.False(fetch.keepWaiting);
             Assert.Equal(3L, config.Get<UGetValues>().GetLongValue("interval"));
+            Assert.Equal(5L, config.Get<UGetValues>().GetLongValue("count"));
             Assert.Equal("Braver", config.Get<UGetValues>().GetStringValue("title"));
             Assert.Throws<KeyNotFoundException>(() => config.Get<UGetValues>().GetStringValue("missing"));
         }

@@ -166,9 +166,11 @@ namespace Wellano
             var keys = domain.Keys;
             for (int i = 0; i < keys.Count; i++)
             {
-                // Removes every key the domain lists, including keys that RegisterDomain left
-                // mapped to a different domain.
-                domainDict.Remove(keys[i]);
+                // Keys that RegisterDomain left mapped to a different domain stay with it.
+                if (SearchDomain(keys[i]) == domain)
+                {
+                    domainDict.Remove(keys[i]);
+                }
             }
         }
         /// <summary>

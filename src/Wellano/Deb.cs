@@ -125,10 +125,10 @@ namespace Wellano
             // the end point.
             var head = (endPosition - startPosition).normalized;
 
-            // Head lines are the unit direction turned 45 degrees either way about the world X
+            // Head lines are the unit direction turned 45 degrees either way about the world Z
             // axis, so each is one unit long whatever the arrow length.
-            var left = Quaternion.Euler(45, 0, 0) * head;
-            var right = Quaternion.Euler(-45, 0, 0) * head;
+            var left = Quaternion.Euler(0, 0, 45) * head;
+            var right = Quaternion.Euler(0, 0, -45) * head;
 
             //head branch lines
             UnityEngine.Debug.DrawLine(endPosition, endPosition - left, color);

@@ -45,9 +45,13 @@ namespace Wellano
 
             yield return request.SendWebRequest();
 
-            // The text is parsed without checking the request result; JSON fields missing from the
-            // body keep T's defaults.
-            asset = JsonUtility.FromJson<T>(request.downloadHandler.text);
+            // On a network or HTTP error the asset keeps its previous value; JSON fields missing
+            // from the body keep T's defaults.
+            if (!(request.isNetworkError || request.isHttpError))
+            {
+                asset = JsonUtility.FromJson<T>(request.downloadHandler.text);
+            }
+            request.Dispose();
 
             yield break;
         }

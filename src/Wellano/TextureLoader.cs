@@ -27,6 +27,7 @@ namespace Wellano
             {
                 texture2D = ((DownloadHandlerTexture)www.downloadHandler).texture;
             }
+            www.Dispose();
         }
         /// <summary>
         /// ロードしたアセットをキャッシュから削除します.

@@ -26,7 +26,7 @@ namespace Wellano
                 case ScreenOrientation.LandscapeRight:
                     domain.actualResolutionLandscape = FloorXYToV2(size);
                     domain.actualResolutionPortrait = new Vector2(domain.actualResolutionLandscape.y, domain.actualResolutionLandscape.x);
-                    domain.screenRatio = (double)domain.actualResolutionPortrait.x / domain.actualResolutionPortrait.y;
+                    domain.screenRatio = (double)domain.actualResolutionPortrait.y / domain.actualResolutionPortrait.x;
                     break;
             }
 

@@ -106,8 +106,9 @@ namespace Wellano
 
 		public void InvokeLateCommand()
 		{
-			lateCommand.SafeInvoke();
+			var command = lateCommand;
 			lateCommand = null;
+			command.SafeInvoke();
 		}
 	}
 }

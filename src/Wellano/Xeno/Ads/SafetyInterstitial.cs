@@ -10,6 +10,9 @@ namespace Wellano.Xeno.Ads {
         }
 
         public void Exit() {
+            if (coroutine?.GetState() == CoroutineState.Running) {
+                Core.Get<Orchestra>().Get<UTouchBlocker>().Disable();
+            }
             coroutine?.Stop();
         }
 

@@ -2,7 +2,7 @@ namespace Wellano.Xeno.Firebase {
 
     public class UGetValuesDev : UGetValues {
         public override long GetLongValue(string key) {
-            return (long)domain.defaultDict[key];
+            return System.Convert.ToInt64(domain.defaultDict[key]);
         }
 
         public override string GetStringValue(string key) {

@@ -22,7 +22,7 @@ namespace Wellano.Xeno.Screenshot {
 
         public Texture2D GetTexture2D(Rect captureArea) {
             RenderTexture.active = renderTexture;
-            var capturedTexture = new Texture2D(renderTexture.width, renderTexture.height, TextureFormat.RGBA32, false);
+            var capturedTexture = new Texture2D((int)captureArea.width, (int)captureArea.height, TextureFormat.RGBA32, false);
             capturedTexture.ReadPixels(captureArea, 0, 0);
             capturedTexture.Apply();
             RenderTexture.active = null;

@@ -36,7 +36,7 @@ namespace Wellano.Xeno.Screenshot {
             CurrentSaveState = SaveState.NOTSAVED;
             var count = 0;
             File.WriteAllBytes(path, bytes);
-            while (CurrentSaveState == SaveState.NOTSAVED) {
+            while (obj != null && CurrentSaveState == SaveState.NOTSAVED) {
                 if (++count > 30) {
                     CurrentSaveState = SaveState.TIMEOUT;
                 } else {
