@@ -25,7 +25,7 @@ namespace Braver
         public string CreateCurrentStageSceneName()
         {
             stringBuilder.Clear();
-            stringBuilder.Append("Stage");
+            stringBuilder.Append(BraverDef.STAGE_SCENE_NAME_HEADER);
             stringBuilder.Append(CreateCurrentStageName());
             return stringBuilder.ToString();
         }

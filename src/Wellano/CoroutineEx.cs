@@ -55,7 +55,7 @@ namespace Wellano
             // again afterwards; each run gets a fresh enumerator from creator.
             if (coroutineWrapper != null)
             {
-                throw new InvalidOperationException("既にコルーチンはスタートしています.");
+                throw new InvalidOperationException(CoroutineExDef.ERROR_ALREADY_START_COROUTINE);
             }
 
             // Set before the wrapper starts, so a Pause called before Start is discarded.

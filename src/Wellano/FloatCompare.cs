@@ -33,7 +33,7 @@ namespace Wellano
         /// <param name="a">演算の左辺.</param>
         /// <param name="epsilon">許容する差分.</param>
         /// <inheritdoc cref="FloatCompare"/>
-        public static bool IsZero(this float a, float epsilon = 1E-45f)
+        public static bool IsZero(this float a, float epsilon = float.Epsilon)
         {
             return Mathf.Abs(a) < epsilon; // .NET::Mathf.Epsilon は 32 ビット浮動小数点制度におけるイプシロン
         }

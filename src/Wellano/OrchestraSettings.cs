@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Wellano
 {
-	[CreateAssetMenu(fileName = "OrchestraSettings", menuName = "Wellano Framework/Settings/OrchestraSettings")]
+	[CreateAssetMenu(fileName = CoreDef.FILE_NAME_ORCHESTRA_SETTINGS, menuName = CoreDef.MENU_NAME_ORCHESTRA_SETTINGS)]
 	public class OrchestraSettings : ScriptableObject
 	{
 		[Header("Conductor")]

@@ -32,7 +32,7 @@ namespace Wellano
         /// </summary>
         private void LoadSettings()
         {
-            domain.orchestraSettings = Resources.Load<OrchestraSettings>("Settings/OrchestraSettings");
+            domain.orchestraSettings = Resources.Load<OrchestraSettings>(CoreDef.PATH_RESOURCES_ORCHESTRA_SETTINGS);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace Wellano
         /// </summary>
         private void LoadCompositions()
         {
-            foreach (Composition composition in Resources.LoadAll("Compositions/", typeof(Composition)))
+            foreach (Composition composition in Resources.LoadAll(CoreDef.PATH_RESOURCES_COMPOSITIONS_ROOT, typeof(Composition)))
             {
                 domain.compositionDict.Add(composition.name, composition);
             }

@@ -28,7 +28,7 @@ namespace Wellano
 
         private IEnumerator LoadFirstComposition()
         {
-            domain.Get<UConductor>().RequestChangeComposition("Boot", 0);
+            domain.Get<UConductor>().RequestChangeComposition(CoreDef.FIRST_COMPOSITION_NAME, 0);
             yield return new WaitUntil(() => domain.loadingCompositionState == LoadingCompositionState.Loaded);
             Object.Destroy(domain.Behaviour.imageSplash);
         }

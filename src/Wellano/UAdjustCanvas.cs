@@ -6,7 +6,7 @@ namespace Wellano
 		{
 			var uManageScreen = Core.Get<Orchestra>().Get<UManageScreen>();
 			domain.CanvasRoot.worldCamera = uManageScreen.GetScreenCamera();
-			domain.UnsubscribeScreenEvents += uManageScreen.SubscribeAdjustScreenEvent((o, args) => OnOrientationChanged(o, args), 100).Dispose;
+			domain.UnsubscribeScreenEvents += uManageScreen.SubscribeAdjustScreenEvent((o, args) => OnOrientationChanged(o, args), CoreDef.ORIENTATION_CHANGED_EVENT_PRIORITY).Dispose;
 		}
 
 		private void OnOrientationChanged(object sender, AdjustScreenEventArgs args)

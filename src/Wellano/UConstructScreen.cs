@@ -45,7 +45,7 @@ namespace Wellano
         /// </summary>
         protected void SetScreenType()
         {
-            if (domain.screenRatio > 1.78f)
+            if (domain.screenRatio > CoreDef.OVER_FULL_HD_SCREEN_RATIO)
             {
                 domain.resolutionCategory = ResolutionCategory.AllScreenDisplay_Android;
                 return;

@@ -17,7 +17,7 @@ namespace Braver.ScreenSelectStage {
 			Vector2 itemSize = prefabItem.GetComponent<RectTransform>().sizeDelta;
 
 			float posY = 0.0f;
-			for( int i = 0; i < 20; i++ ) {
+			for( int i = 0; i < BraverDef.NUM_OF_STAGES; i++ ) {
 				float posX = 0.0f;
 				for( int j = 0; j < 1; j++ ) {
 					GameObject item = Object.Instantiate( prefabItem, behaviour.rectTransformContent );

@@ -13,7 +13,7 @@ namespace Wellano.Xeno.Ads {
         }
         protected override IEnumerator WarmUpSemiSingleton() {
             yield return Core.WaitReady<Wellano.Drive.Drive>();
-            domain.adsSettings = Core.Get<Wellano.Drive.Drive>().Get<ULoad>().LoadFromResources<AdsSettings>("Settings/AdsSettings");
+            domain.adsSettings = Core.Get<Wellano.Drive.Drive>().Get<ULoad>().LoadFromResources<AdsSettings>(AdsDef.PATH_RESOURCES_ADS_SETTINGS);
             yield return domain.adsSettings.WaitReady();
         }
         protected override void StartSemiSingleton() {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 namespace Wellano.Xeno.Ads {
-    [CreateAssetMenu(fileName = "AdsSettings", menuName = "Wellano Framework/Settings/AdsSettings")]
+    [CreateAssetMenu(fileName = AdsDef.FILE_NAME_ADS_SETTINGS, menuName = AdsDef.MENU_NAME_ADS_SETTINGS)]
     public class AdsSettings : ScriptableObject {
         [Header("Admob")]
         public string androidAdmobAppId;
@@ -73,7 +73,7 @@ namespace Wellano.Xeno.Ads {
                 case AdType.Banner:
                     return androidBannerAppLovinUnitId;
                 case AdType.Rectangle:
-                    throw new System.InvalidOperationException("サポートしてないプラットフォームで Ads を使用しています");
+                    throw new System.InvalidOperationException(AdsDef.ERROR_UNSUPPORTED_PLATFORM);
                 case AdType.Interstitial:
                     return androidInterstitialAppLovinUnitId;
                 case AdType.RewardBasedVideo:

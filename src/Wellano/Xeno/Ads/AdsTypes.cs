@@ -101,10 +101,7 @@ namespace Wellano.Xeno.Ads
     void Destroy();
     void Load();
     void Show();
-    /// <summary>
-    /// waitTime defaults to 3 seconds, matching ADMOB_INTERSTITIAL_WAIT_TIME.
-    /// </summary>
-    CustomYieldInstruction WaitReady(float waitTime = 3f);
+    CustomYieldInstruction WaitReady(float waitTime = AdsDef.ADMOB_INTERSTITIAL_WAIT_TIME);
     CustomYieldInstruction WaitClosed();
   }
 
@@ -122,7 +119,7 @@ namespace Wellano.Xeno.Ads
     void Create();
     void Load();
     void Show();
-    CustomYieldInstruction WaitReady(float waitTime = 3f);
+    CustomYieldInstruction WaitReady(float waitTime = AdsDef.ADMOB_REWARD_BASED_VIDEO_WAIT_TIME);
     CustomYieldInstruction WaitClosed();
   }
 }
