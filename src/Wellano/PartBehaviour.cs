@@ -15,7 +15,7 @@ namespace Wellano
 
 		protected sealed override IEnumerator WarmUpInternal()
 		{
-			domain = SingletonBehaviour<CoreBehaviour>.I.GetDomain<T>();
+			domain = CoreBehaviour.I.GetDomain<T>();
 			yield return new WaitUntil(() => domain.IUnitBehaviour.FulfillBehaviourState(BehaviourState.WarmUp));
 			yield return WarmUpPart();
 		}

@@ -22,7 +22,7 @@ namespace Wellano
 
 		public ScreenExteriorLayout ExteriorLayout { get; set; }
 
-		public IScreenBehaviour IScreenBehaviour => (IScreenBehaviour)Behaviour;
+		public IScreenBehaviour IScreenBehaviour => Behaviour;
 
 		protected ScreenDomain(ISemiSingletonBehaviour behaviour) : base(behaviour) { }
 	}

@@ -24,9 +24,9 @@ namespace Wellano
 		protected sealed override void OnDestroyUnit()
 		{
 			OnDestroySemiSingleton();
-			if (SingletonBehaviour<CoreBehaviour>.I != null)
+			if (CoreBehaviour.I != null)
 			{
-				SingletonBehaviour<CoreBehaviour>.I.RemoveDomain<T1>();
+				CoreBehaviour.I.RemoveDomain<T1>();
 			}
 			CurrentBehaviourState = BehaviourState.None;
 		}

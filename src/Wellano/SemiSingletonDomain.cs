@@ -11,7 +11,7 @@ namespace Wellano
 		protected SemiSingletonDomain(ISemiSingletonBehaviour behaviour) : base(behaviour)
 		{
 			CreateKeys();
-			SingletonBehaviour<CoreBehaviour>.I.RegisterDomain(this);
+			CoreBehaviour.I.RegisterDomain(this);
 		}
 
 		private void CreateKeys()

@@ -79,7 +79,6 @@ namespace Wellano
 
         public Vector2 WorldToCanvasPoint(Camera cameraWorld, Vector2 worldPos)
         {
-            OrchestraBehaviour behaviour = domain.Behaviour;
             Vector3 viewportPos = cameraWorld.WorldToViewportPoint(worldPos);
 
             return new Vector2((viewportPos.x - 0.5f) * domain.actualResolutionCurrent.x, (viewportPos.y - 0.5f) * domain.actualResolutionCurrent.y);

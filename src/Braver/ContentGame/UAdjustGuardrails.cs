@@ -4,7 +4,6 @@ using UnityEngine;
 namespace Braver.ContentGame {
   public class UAdjustGuardrails : UnitUseCase<ContentGame> {
     public void Adjust() {
-      var behaviour = domain.Behaviour;
     }
   }
 }

@@ -12,8 +12,8 @@ namespace Braver.ContentGame
     /// </summary>
     public void Generate(Vector3 position, Vector3 direction)
     {
-      var ibehaviour = domain.Behaviour as ContentGameBehaviour;
-      var normalBullet = GameObject.Instantiate ( ibehaviour.prefabNormalBullet, ibehaviour.transformBulletFolder );
+      var behaviour = domain.Behaviour;
+      var normalBullet = GameObject.Instantiate ( behaviour.prefabNormalBullet, behaviour.transformBulletFolder );
       normalBullet.transform.position = position;
 
       var bullet = normalBullet.GetComponent<Bullet>();

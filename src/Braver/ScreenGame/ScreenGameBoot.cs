@@ -11,8 +11,7 @@ namespace Braver.ScreenGame {
     public override void Enter() {
       var analyticsEvent   = Core.GetAO<AnalyticsEvent>();
       var stageManagement  = Core.GetAO<StageManagement>();
-      var currentStageNo_1 = stageManagement.currentStageNo + 1;
-      analyticsEvent.PlayStage(currentStageNo_1);
+      analyticsEvent.PlayStage(stageManagement.currentStageNo + 1);
     }
 
     public override void Exit() { }

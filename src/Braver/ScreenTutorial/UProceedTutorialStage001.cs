@@ -42,7 +42,6 @@ namespace Braver.ScreenTutorial
                 return;
             }
 
-            var b = domain.Behaviour;
             switch (index)
             {
                 case 1:

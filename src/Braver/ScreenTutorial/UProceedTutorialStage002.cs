@@ -45,8 +45,6 @@ namespace Braver.ScreenTutorial
                 return;
             }
 
-            var b = domain.Behaviour;
-
             switch (index)
             {
                 case 1:
