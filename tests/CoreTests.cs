@@ -303,7 +303,7 @@ namespace Braver.Tests
             }
 
             // Off Android there is no gallery plug-in: the file alone is written.
-            typeof(TextureWriter).GetField("obj", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            typeof(TextureWriter).GetField("saveToGallery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Core.StartCoroutine(() => TextureWriter.Save(partial.capturedTexture, "desktop", ImageType.PNG));
             Assert.Empty(Engine.Errors);
             Assert.Equal(SaveState.NOTSAVED, TextureWriter.CurrentSaveState);

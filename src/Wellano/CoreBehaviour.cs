@@ -230,8 +230,8 @@ namespace Wellano
             // every frame and keep waiting while the domain is unregistered.
             return new WaitUntil(() =>
             {
-                ISemiSingletonDomain docmain = SearchDomain(type);
-                return docmain != null && docmain.IUnitBehaviour.IsBehaviourState(behaviourState);
+                ISemiSingletonDomain domain = SearchDomain(type);
+                return domain != null && domain.IUnitBehaviour.IsBehaviourState(behaviourState);
             });
         }
         /// <summary>
@@ -242,8 +242,8 @@ namespace Wellano
             Type type = typeof(T);
             return new WaitUntil(() =>
             {
-                ISemiSingletonDomain docmain = SearchDomain(type);
-                return docmain != null && docmain.IUnitBehaviour.FulfillBehaviourState(behaviourState); 
+                ISemiSingletonDomain domain = SearchDomain(type);
+                return domain != null && domain.IUnitBehaviour.FulfillBehaviourState(behaviourState); 
             });
         }
 

@@ -66,7 +66,7 @@ namespace Wellano
         public const string VIEW_AREA_WIDTH_GAMEOBJECT_PATH         = "Canvas/ViewArea/ViewAreaAdjustHeight/ViewAreaAdjustWidth";
 
         /// <summary> コアシーンが見つからないエラー </summary>
-        public const string ERROR_CORE_SCENE_NOT_EXSIT              = "コアシーンが存在しません.";
+        public const string ERROR_CORE_SCENE_NOT_EXIST              = "コアシーンが存在しません.";
         /// <summary> 標準のゲームオブジェクトが見つからないエラー </summary>
         public const string ERROR_DEFAULT_OBJECTS_NOT_FOUND         = "標準で必要なゲームオブジェクトが存在しません.";
         public const string ERROR_ROOT_OBJECT_EXCEEDS_LIMIT         = "ルートオブジェクトが上限を超えています.";

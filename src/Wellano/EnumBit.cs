@@ -10,24 +10,24 @@ namespace Wellano
         public static bool HasBit<T>(this Enum self, Enum flag) where T : struct, Enum => self.HasFlag(flag);
         public static void AddBit<T>(this ref T self, T flag) where T : struct, Enum
         {
-            ulong num1 = Convert.ToUInt64(self);
+            ulong selfBits = Convert.ToUInt64(self);
 
-            ulong num2 = Convert.ToUInt64(flag);
+            ulong flagBits = Convert.ToUInt64(flag);
 
-            num1 |= num2;
+            selfBits |= flagBits;
 
-            self = (T)Enum.ToObject(typeof(T), num1);
+            self = (T)Enum.ToObject(typeof(T), selfBits);
         }
 
         public static void RemoveBit<T>(this ref T self, T flag) where T : struct, Enum
         {
-            ulong num1 = Convert.ToUInt64(self);
+            ulong selfBits = Convert.ToUInt64(self);
 
-            ulong num2 = Convert.ToUInt64(flag);
+            ulong flagBits = Convert.ToUInt64(flag);
 
-            num1 &= ~num2;
+            selfBits &= ~flagBits;
 
-            self = (T)Enum.ToObject(typeof(T), num1);
+            self = (T)Enum.ToObject(typeof(T), selfBits);
         }
     }
 }

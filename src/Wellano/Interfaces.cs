@@ -121,7 +121,7 @@ namespace Wellano
     void AddState<TState>() where TState : IUnitState;
     void RemoveState<TState>() where TState : IUnitState;
     void UpdateState();
-    void DestoryState();
+    void DestroyState();
     /// <summary>
     /// Also takes a factory. The player states pair each Add in Enter with a Remove in Exit.
     /// </summary>

@@ -30,7 +30,7 @@ namespace Wellano
 		protected sealed override void OnDestroyInternal()
 		{
 			OnDestroyUnit();
-			domain.DestoryState();
+			domain.DestroyState();
 		}
 
 		protected virtual void LateUpdate()

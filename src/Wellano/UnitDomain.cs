@@ -62,7 +62,7 @@ namespace Wellano
 			nextState = null;
 		}
 
-		public void DestoryState()
+		public void DestroyState()
 		{
 			if (currentState == null) return;
 			currentState.Exit();

@@ -25,7 +25,7 @@ namespace Braver.ContentGame {
   }
 
   public class NormalBlock : Block {
-    private const float BRAKE_ANIMATION_TIME = 0.2f;
+    private const float BREAK_ANIMATION_TIME = 0.2f;
 
     public GameObject prefabEffectBreakBlock;
     public Sprite[]   sprites;
@@ -65,13 +65,13 @@ namespace Braver.ContentGame {
         effectPos,
         Quaternion.identity);
 
-      transformBlock.DOScale(0, BRAKE_ANIMATION_TIME)
+      transformBlock.DOScale(0, BREAK_ANIMATION_TIME)
                     .SetEase(Ease.InOutCirc);
 
       domain.Get<UReduceBlocks>()
              .Reduce(goBlock);
       colliderBlock.enabled = false;
-      yield return new WaitForSeconds(BRAKE_ANIMATION_TIME);
+      yield return new WaitForSeconds(BREAK_ANIMATION_TIME);
       Destroy(goBlock);
     }
   }

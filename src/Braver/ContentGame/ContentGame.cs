@@ -91,14 +91,14 @@ namespace Braver.ContentGame {
     }
 
     public override void Exit() {
-      var go_content_game = domain.Behaviour;
+      var behaviour = domain.Behaviour;
 
       // カメラ位置調整
-      CameraFit.FitOrthographicCameraToDevice(go_content_game.cameraGame, 6.3f);
-      var offset_y = (go_content_game.cameraGame.orthographicSize - 5.6f) / 2;
-      TransformPosition.AddPositionY(go_content_game.transformGuardrailTop
+      CameraFit.FitOrthographicCameraToDevice(behaviour.cameraGame, 6.3f);
+      var offset_y = (behaviour.cameraGame.orthographicSize - 5.6f) / 2;
+      TransformPosition.AddPositionY(behaviour.transformGuardrailTop
                      , offset_y);
-      TransformPosition.AddPositionY(go_content_game.transformGuardrailBottom
+      TransformPosition.AddPositionY(behaviour.transformGuardrailBottom
                      , -offset_y);
 
       var furin = Core.Get<Wellano.Furin.Furin>();

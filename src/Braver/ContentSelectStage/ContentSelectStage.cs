@@ -43,14 +43,14 @@ namespace Braver.ContentSelectStage {
     }
 
     public override void Exit() {
-      var go_content_select_stage = domain.Behaviour;
+      var behaviour = domain.Behaviour;
 
       // カメラ位置調整
-      CameraFit.FitOrthographicCameraToDevice(go_content_select_stage.cameraGame, 6.3f);
-      var offset_y = (go_content_select_stage.cameraGame.orthographicSize - 5.6f) / 2;
-      TransformPosition.AddPositionY(go_content_select_stage.transformGuardrailTop
+      CameraFit.FitOrthographicCameraToDevice(behaviour.cameraGame, 6.3f);
+      var offset_y = (behaviour.cameraGame.orthographicSize - 5.6f) / 2;
+      TransformPosition.AddPositionY(behaviour.transformGuardrailTop
         , offset_y);
-      TransformPosition.AddPositionY(go_content_select_stage.transformGuardrailBottom
+      TransformPosition.AddPositionY(behaviour.transformGuardrailBottom
         , -offset_y);
     }
   }

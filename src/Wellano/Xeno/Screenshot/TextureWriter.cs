@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace Wellano.Xeno.Screenshot {
     public static class TextureWriter {
-        private static AndroidJavaClass obj = null;
+        private static AndroidJavaClass saveToGallery = null;
         private static AndroidJavaObject context = null;
 
         public static string FilePath { get; private set; }
@@ -12,7 +12,7 @@ namespace Wellano.Xeno.Screenshot {
 
         static TextureWriter() {
         if (Application.platform == RuntimePlatform.Android) {
-        obj = new AndroidJavaClass("com.soygames.savetogallery.SaveToGallery");
+        saveToGallery = new AndroidJavaClass("com.soygames.savetogallery.SaveToGallery");
         context = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
         }
         }
@@ -36,11 +36,11 @@ namespace Wellano.Xeno.Screenshot {
             CurrentSaveState = SaveState.NOTSAVED;
             var count = 0;
             File.WriteAllBytes(path, bytes);
-            while (obj != null && CurrentSaveState == SaveState.NOTSAVED) {
+            while (saveToGallery != null && CurrentSaveState == SaveState.NOTSAVED) {
                 if (++count > 30) {
                     CurrentSaveState = SaveState.TIMEOUT;
                 } else {
-                    CurrentSaveState = (SaveState)obj.CallStatic<int>("addImageToGallery", context, path);
+                    CurrentSaveState = (SaveState)saveToGallery.CallStatic<int>("addImageToGallery", context, path);
                 }
                 yield return new WaitForSeconds(0.5f);
             }
