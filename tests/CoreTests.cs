@@ -63,7 +63,7 @@ namespace Braver.Tests
         public int count;
     }
 
-    /// <summary>The framework's core on the engine stand-in (jobs 15-19).</summary>
+    /// <summary>The framework's core on the engine stand-in.</summary>
     public class CoreTests : EngineTest
     {
         [Fact]

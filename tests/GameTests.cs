@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Braver.Tests
 {
-    /// <summary>The game's jobs (1-14), played through the host's scenes with the commands a user types.</summary>
+    /// <summary>The game, played through the host's scenes with the commands a user types.</summary>
     public class GameTests : EngineTest
     {
         private Game game;

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Braver.Tests
 {
-    /// <summary>The framework's modules as the game joins them (jobs 20-26).</summary>
+    /// <summary>The framework's modules as the game joins them.</summary>
     public class ModuleTests : EngineTest
     {
         private static bool MainReady()

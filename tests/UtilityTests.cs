@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Braver.Tests
 {
-    /// <summary>The framework's utilities (job 27).</summary>
+    /// <summary>The framework's utilities.</summary>
     public class UtilityTests
     {
         [Flags]
